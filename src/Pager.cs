@@ -374,7 +374,7 @@ namespace Microsoft.Web.Control
     private string OutPutUrl(int tPage)
     {
       if (Basecs.IsNull(Url))
-        return "?" + Pageqs + "=";
+        return "?" + Pageqs + "=" + (tPage > 0 ? tPage.ToString() : "");
 
       // With PageReWriter set, {P} in Url is replaced by the page number, and page 0 returns Url
       // unchanged.
