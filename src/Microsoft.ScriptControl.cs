@@ -7,8 +7,9 @@ using System.Web.UI.WebControls;
 
 namespace Microsoft.Web.Control {
     /// <summary>
-    /// Server control that writes its parsed literal content inside a div; extra attributes set in
-    /// markup reach Attributes through IAttributeAccessor.
+    /// Server control that writes its parsed literal content inside a div, or bare when it has
+    /// neither Name nor attributes; extra attributes set in markup reach Attributes through
+    /// IAttributeAccessor.
     /// </summary>
     public class Div : System.Web.UI.Control, IAttributeAccessor {
 
@@ -46,7 +47,7 @@ namespace Microsoft.Web.Control {
         public void Add(String key, String value) { Attributes.Add(key, value);}
         protected override void Render(HtmlTextWriter output) {
 
-            if(Basecs.IsNull(Attributes)){
+            if(Attributes.Count == 0){
                 if(Basecs.NotNull(name)) text = "<div id=\"" + name + "\" name=\"" + name +"\">" + text + "</div>";
                 output.Write(text);
             }

@@ -267,8 +267,8 @@ namespace Microsoft.Web.Control
           }
           else
           {
-            Str.Append(FormatNormalText(Style[0], ThisPage <= 1 ? 0 : 1, true));
-            Str.Append(FormatNormalText(Style[1], ThisPage <= 1 ? 0 : ThisPage - 1, true));
+            Str.Append(FormatNormalText(Style[0], ThisPage <= 1 ? 0 : 1, ThisPage <= 1));
+            Str.Append(FormatNormalText(Style[1], ThisPage <= 1 ? 0 : ThisPage - 1, ThisPage <= 1));
           }
         }
       }
@@ -293,10 +293,10 @@ namespace Microsoft.Web.Control
           }
           else
           {
-            Str.Append(FormatNormalText(Style[2], ThisPage >= PageCount ? 0 : ThisPage + 1, true));
+            Str.Append(FormatNormalText(Style[2], ThisPage >= PageCount ? 0 : ThisPage + 1, ThisPage >= PageCount));
 
             if (ShowPageCount)
-              Str.Append(FormatNormalText(Style[3], ThisPage >= PageCount ? 0 : PageCount, true));
+              Str.Append(FormatNormalText(Style[3], ThisPage >= PageCount ? 0 : PageCount, ThisPage >= PageCount));
           }
         }
       }
