@@ -58,9 +58,9 @@ namespace Microsoft.Web.Control
     /// <summary>
     /// 判断是不是不为空,空串含有空格判断时,是否一起判断
     /// </summary>
-    public static bool NotNull(object Object, bool IsReMoveNull)
+    public static bool NotNull(object Object, bool IsRemoveSpace)
     {
-      return !(IsNull(Object, IsReMoveNull));
+      return !(IsNull(Object, IsRemoveSpace));
     }
 
     public static string Left(object Object, int Max)
@@ -73,16 +73,16 @@ namespace Microsoft.Web.Control
       return Object.ToString().Substring(0, Math.Min(Object.ToString().Length, Max));
     }
 
-    public static string Mid(string Object, int Star, int Length)
+    public static string Mid(string Object, int Start, int Length)
     {
       if (IsNull(Object))
         return "";
 
-      if (Star >= Object.Length)
+      if (Start >= Object.Length)
         return "";
 
-      // Length is not clamped, so Star + Length must stay within the string or Substring throws.
-      return Object.Substring(Star, Length);
+      // Length is not clamped, so Start + Length must stay within the string or Substring throws.
+      return Object.Substring(Start, Length);
     }
 
     public static string Right(object Object, int Max)
