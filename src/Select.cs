@@ -60,12 +60,12 @@ namespace Microsoft.Web.Control
     /// Options are appended in call order, duplicates included, and must be added before Render.
     /// The first argument is the visible text and the second is the submitted value.
     /// </summary>
-    public void Option(string key, string value, bool Seled)
+    public void Option(string key, string value, bool Selected)
     {
       option += "<option value=\"" + HttpUtility.HtmlAttributeEncode(value) + "\"";
 
       // Several options may be flagged, since nothing here limits the selection to one.
-      if (Seled)
+      if (Selected)
         option += "  selected=\"selectd\"";
 
       option += ">" + HttpUtility.HtmlEncode(key) + "</option>";
