@@ -64,8 +64,7 @@ namespace Microsoft.Web.Control
       // Webdings glyphs.
       if (PageStyle == 0 || PageStyle == 1)
       {
-        Str = OutPutNumLink();
-        return Str;
+        return OutPutNumLink();
       }
       else if (PageStyle == 2)
       {
