@@ -192,19 +192,19 @@ namespace Microsoft.Web.Control
       return OutPutImgLink(iUrl, tPage);
     }
 
-    private string FormatArrowText(string iUrl, int tPage)
+    private string FormatArrowText(string iText, int tPage)
     {
-      iUrl = "<font style=\"font-family:Webdings;\">" + iUrl + "</font>";
+      iText = "<font style=\"font-family:Webdings;\">" + iText + "</font>";
 
-      return OutPutTextLink(iUrl, tPage);
+      return OutPutTextLink(iText, tPage);
     }
 
-    private string FormatNormalText(string iUrl, int tPage, bool IsAddNoLinkClass)
+    private string FormatNormalText(string iText, int tPage, bool IsAddNoLinkClass)
     {
       if (!Basecs.IsNull(NoLinkClass) && IsAddNoLinkClass)
-        iUrl = "<font class=\"" + NoLinkClass + "\">" + iUrl + "</font>";
+        iText = "<font class=\"" + NoLinkClass + "\">" + iText + "</font>";
 
-      return OutPutTextLink(iUrl, tPage);
+      return OutPutTextLink(iText, tPage);
     }
 
     /// <summary>
